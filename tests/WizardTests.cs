@@ -161,25 +161,7 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
         [Fact]
         public void PerformConvertsAndTheSummaryShowsEachResult()
         {
-            OpenArchive(Modern, Classic);
-            Click("buttonNext");
-            var targets = wizard.Controls.Find("comboBoxTargetVersion", true).Cast<ComboBox>().OrderBy(c => c.Parent.Top).ToArray();
-            targets[0].SelectedIndex = 2;
-            targets[1].SelectedIndex = 1;
-            Click("buttonNext");
-            Assert.Equal("Perform conversions", Find("labelTitle").Text);
-            Assert.False(Find("buttonNext").Enabled);
-
-            Click("buttonPerform");
-            Assert.False(Find("buttonPerform").Enabled);
-            var timeout = DateTime.Now.AddSeconds(20);
-            while (!Find("buttonNext").Enabled && DateTime.Now < timeout)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.Equal(100, ((ProgressBar)Find("progressBar")).Value);
-            Click("buttonNext");
+            ConvertToSummary(2, 1);
 
             Assert.Equal("Conversion summary", Find("labelTitle").Text);
             Assert.True(Find("buttonFinish").Visible);
@@ -194,8 +176,8 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 errors = dialog.Controls.Find("listViewErrors", true).Cast<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
                 dialog.Close();
             });
-            failed.Controls.Find("linklabelShowErrorDetails", true)[0].GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(failed.Controls.Find("linklabelShowErrorDetails", true)[0], new object[] { EventArgs.Empty });
+            var link = failed.Controls.Find("linklabelShowErrorDetails", true)[0];
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
             Assert.Equal(new[] { "Classic controllers can't be converted." }, errors);
         }
 
@@ -204,19 +186,7 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
         {
             var saved = Path.Combine(TestArchive.Folder, "Saved.fct");
             File.Delete(saved);
-            OpenArchive(Modern, Classic);
-            Click("buttonNext");
-            foreach (var target in wizard.Controls.Find("comboBoxTargetVersion", true).Cast<ComboBox>())
-            {
-                target.SelectedIndex = 2;
-            }
-            Click("buttonNext");
-            Click("buttonPerform");
-            while (!Find("buttonNext").Enabled)
-            {
-                Application.DoEvents();
-            }
-            Click("buttonNext");
+            ConvertToSummary(2, 2);
             Assert.EndsWith("Wizard.fct", Find("textBoxSaveAs").Text);
 
             Find("textBoxSaveAs").Text = Path.Combine(TestArchive.Folder, "NoFolder", "Saved.fct");
@@ -240,6 +210,33 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 converter.OpenArchive(saved);
                 Assert.Equal(new[] { "V3.0.0", "V2.0.0" }, converter.Project.Components.Select(c => c.PluginVersion));
             }
+        }
+
+        /// <summary>
+        /// Opens an archive of a modern and a classic controller, chooses the targets by their index in
+        /// the target boxes, performs the conversions until Finished and moves on to the summary.
+        /// </summary>
+        private void ConvertToSummary(int firstTarget, int secondTarget)
+        {
+            OpenArchive(Modern, Classic);
+            Click("buttonNext");
+            var targets = wizard.Controls.Find("comboBoxTargetVersion", true).Cast<ComboBox>().OrderBy(c => c.Parent.Top).ToArray();
+            targets[0].SelectedIndex = firstTarget;
+            targets[1].SelectedIndex = secondTarget;
+            Click("buttonNext");
+            Assert.Equal("Perform conversions", Find("labelTitle").Text);
+            Assert.False(Find("buttonNext").Enabled);
+
+            Click("buttonPerform");
+            Assert.False(Find("buttonPerform").Enabled);
+            var timeout = DateTime.Now.AddSeconds(20);
+            while (!Find("buttonNext").Enabled && DateTime.Now < timeout)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(100, ((ProgressBar)Find("progressBar")).Value);
+            Click("buttonNext");
         }
 
         private void OpenArchive(params string[] controllers)
