@@ -111,9 +111,15 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
             Assert.Equal("Back", caption);
             Assert.Equal("Define conversions", Find("labelTitle").Text);
 
+            WhenModal(box => Click(box, "No"));
+            Click("buttonCancel");
+            Assert.False(wizard.IsDisposed);
+
             WhenModal(box => Click(box, "Yes"));
             Click("buttonBack");
             Assert.Equal("Select archive", Find("labelTitle").Text);
+            Click("buttonCancel");
+            Assert.True(wizard.IsDisposed);
         }
 
         [Fact]
