@@ -19,8 +19,9 @@ namespace Zallevia.Applications.FCTArchiveSupport
                 {
                     foreach (var entry in archive.Entries)
                     {
-                        var target = Path.Combine(folder, entry.FullName.Replace('\\', '/'));
-                        if (entry.FullName.EndsWith("/"))
+                        var name = entry.FullName.Replace('\\', '/');
+                        var target = Path.Combine(folder, name);
+                        if (name.EndsWith("/"))
                         {
                             Directory.CreateDirectory(target);
                             continue;
