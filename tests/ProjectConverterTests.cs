@@ -41,7 +41,6 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
         public void OpenArchiveRejectsWhatIsNoFCTArchive(string fault)
         {
             var file = Path.Combine(TestArchive.Folder, fault + ".fct");
-            Directory.CreateDirectory(TestArchive.Folder);
             File.Delete(file);
             if (fault == "NoZip")
             {
@@ -207,6 +206,7 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 converter.OpenArchive(TestArchive.Create("Abort", Modern));
                 var finished = false;
                 var first = true;
+                var progressAfterAbort = 0;
                 converter.Finished += (s, e) => finished = true;
                 converter.Progress += (s, e) =>
                 {
@@ -215,6 +215,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                         first = false;
                         blocked.Set();
                         Thread.Sleep(30000);
+                    }
+                    else
+                    {
+                        progressAfterAbort++;
                     }
                 };
                 converter.AddConversion(converter.Project.Components[0], new Version("V2.1."));
@@ -227,6 +231,44 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 Assert.True(watch.ElapsedMilliseconds < 5000);
                 Assert.False(finished);
                 Assert.Equal("1.0.3", converter.Project.Version);
+
+                // The shared converter no longer reports to the aborted one.
+                using (var later = new ProjectConverter())
+                {
+                    later.OpenArchive(TestArchive.Create("AfterAbort", Modern));
+                    later.AddConversion(later.Project.Components[0], new Version("V2.1."));
+                    later.Convert();
+                }
+                Assert.Equal(0, progressAfterAbort);
+            }
+        }
+
+        [Fact]
+        public void EachComponentReportsOnlyItsOwnErrors()
+        {
+            using (var converter = new ProjectConverter())
+            {
+                converter.OpenArchive(TestArchive.Create("Errors", Modern, Modern, Classic, Modern));
+                var components = converter.Project.Components;
+                // At V2.1 without a Revision, the SetValue of V2.1 -> V3.0 fails for Axis1.
+                components[0].PluginVersion = components[1].PluginVersion = "V2.1.0";
+                foreach (var missing in new[] { "Axis2", "Axis4" })
+                {
+                    File.Delete(Path.Combine(Path.GetTempPath(), "FCTProjectConverter", "Errors", "Hardware", "Zallevia", "CMMP-AS", missing, missing + ".xml"));
+                }
+                foreach (var component in components)
+                {
+                    converter.AddConversion(component, new Version("V3.0."));
+                }
+
+                converter.Convert();
+
+                var conversions = components.Select(converter.GetConversion).ToArray();
+                Assert.Contains("Revision", conversions[0].ConversionErrors.Values.Single());
+                Assert.Equal(new[] { "Preconditions_ComponentFileNotFound" }, conversions[1].PreconditionErrors.Values);
+                Assert.Empty(conversions[1].ConversionErrors);
+                Assert.Equal(new[] { "Preconditions_ClassicControllerNotSupported" }, conversions[2].PreconditionErrors.Values);
+                Assert.Equal(new[] { "Preconditions_ComponentFileNotFound" }, conversions[3].PreconditionErrors.Values);
             }
         }
 

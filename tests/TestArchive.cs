@@ -14,6 +14,14 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
     {
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "FCTProjectConverterTests");
 
+        /// <summary>
+        /// Creates the folder before any test writes into it, whichever test runs first.
+        /// </summary>
+        static TestArchive()
+        {
+            Directory.CreateDirectory(Folder);
+        }
+
         public static string DataFile(string controllerDescription)
         {
             return "<ComponentData>" +
@@ -28,7 +36,6 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
         /// </summary>
         public static string Create(string name, params string[] controllerDescriptions)
         {
-            Directory.CreateDirectory(Folder);
             var hardware = string.Empty;
             var inner = new MemoryStream();
             using (var zip = new ZipArchive(inner, ZipArchiveMode.Create, true))

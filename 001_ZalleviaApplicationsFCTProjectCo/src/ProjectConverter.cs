@@ -381,32 +381,36 @@ namespace Zallevia.Applications.FCTProjectConverter
 
                 Converter converter = converters[i];
                 // Converters are static and shared by all instances, so the handler is detached on
-                // every exit path. Otherwise handlers would pile up across runs and report
-                // progress more than once.
+                // every exit path, an interrupt or abort included. Otherwise handlers would pile up
+                // across runs and report progress more than once.
                 converter.Progress += converter_Progress;
-                // The chain can reach past the target version. This stops at the first converter
-                // whose base version is not below the target, which relies on the chain's
-                // ascending order.
-                if (converter.Info.BaseVersion < conversion.TargetVersion)
+                try
                 {
-                    DirectoryInfo componentDir = currentArchive.GetComponentDirectory(conversion.Component);
-                    if (!converter.PerformConversion(conversion.Component, componentDir))
+                    // The chain can reach past the target version. This stops at the first converter
+                    // whose base version is not below the target, which relies on the chain's
+                    // ascending order.
+                    if (converter.Info.BaseVersion < conversion.TargetVersion)
                     {
-                        // Break the conversion chain here 
-                        conversion.AddPreconditionErrors(converter.PreconditionErrors);
-                        conversion.AddConversionErrors(converter.ConversionErrors);
-                        result = false;
-                        converter.Progress -= converter_Progress;
+                        DirectoryInfo componentDir = currentArchive.GetComponentDirectory(conversion.Component);
+                        if (!converter.PerformConversion(conversion.Component, componentDir))
+                        {
+                            // Break the conversion chain here 
+                            conversion.AddPreconditionErrors(converter.PreconditionErrors);
+                            conversion.AddConversionErrors(converter.ConversionErrors);
+                            result = false;
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        // We have reached our target version. Stop here.
                         break;
                     }
                 }
-                else
+                finally
                 {
-                    // We have reached our target version. Stop here.
                     converter.Progress -= converter_Progress;
-                    break;
                 }
-                converter.Progress -= converter_Progress;
             }
 
             // On success the version is written as, for example, "V3.1.0" for target 3.1. The

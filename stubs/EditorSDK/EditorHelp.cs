@@ -1,5 +1,7 @@
 // Stand-in for the maker's library Zallevia.EditorSDK: the help support, which opens the help page
-// <HelpName>_<Language>.html from the help folder.
+// <HelpName>_<Language>.html from the help folder in the system's viewer: through the shell on
+// Windows, through xdg-open elsewhere (Mono on Linux).
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -36,7 +38,14 @@ namespace Zallevia.EditorSDK.HelpSupport
             {
                 throw new FileNotFoundException("The help page could not be found!", page);
             }
-            Process.Start(page);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                Process.Start(page);
+            }
+            else
+            {
+                Process.Start("xdg-open", "\"" + page + "\"");
+            }
         }
     }
 }

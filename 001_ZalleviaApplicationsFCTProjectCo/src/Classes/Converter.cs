@@ -122,6 +122,11 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
             var dataFileName = dataFilePattern.Replace("$(ComponentName)", component.Name);
             var dataFilePath = Path.Combine(componentDirectory.FullName, dataFileName);
 
+            // The converters are shared, so both error lists are cleared per conversion: after
+            // PerformConversion returns they describe only this data file.
+            PreconditionErrors.Clear();
+            ConversionErrors.Clear();
+
             if (!File.Exists(dataFilePath))
             {
                 // A fresh empty XmlDocument serves as the key, so each missing-file entry gets a
@@ -155,10 +160,6 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
 
         private bool EvaluatePreconditions(FCTComponentDataFile fctDataFile)
         {
-            // Errors are cleared per conversion, so after PerformConversion returns they describe
-            // only the last data file.
-            PreconditionErrors.Clear();
-
             foreach (var precondition in converterPreconditions)
             {
                 // Only Fail nodes can block conversion; any other precondition type in the list is
