@@ -211,7 +211,6 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
 
         private bool ConvertFile(FCTComponentDataFile fctDataFile)
         {
-            ConversionErrors.Clear();
             // Instructions fill EvaluationExpressions while they are applied, so the dictionary is
             // emptied first to drop formulas left from the previous file.
             EvaluationExpressions.Clear();
