@@ -27,8 +27,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 "<FileOperations><Copy Source=\"$(ComponentName).xml\" Destination=\"Backup/$(DeviceFamilyName).xml\"/></FileOperations>" +
                 "<Instructions>" +
                 "<Insert Node=\"Drive\"><SimpleData Name=\"Double\" Value=\"{Drive.Later} * 2\"/>" +
-                "<ComplexData Name=\"Limits\"><SimpleData Name=\"Max\" Value=\"{Drive.Speed} + 1\"/></ComplexData>" +
-                "<ArrayData Name=\"Slots\" Count=\"2\"><ComplexData Name=\"Slot\"><SimpleData Name=\"On\" Value=\"True\"/></ComplexData></ArrayData></Insert>" +
+                "<ComplexData Name=\"Limits\"><!-- limits --><SimpleData Name=\"Max\" Value=\"{Drive.Speed} + 1\"/></ComplexData>" +
+                "<ArrayData Name=\"Slots\" Count=\"2\"><!-- slot --><ComplexData Name=\"Slot\"><SimpleData Name=\"On\" Value=\"True\"/></ComplexData></ArrayData><SimpleData Name=\"Half\" Value=\"0\"/></Insert>" +
+                "<SetValue Node=\"Drive.Half\" Value=\"{Drive.Double} / 2\"/>" +
+                "<SetValue Node=\"Drive.DisplayValue\" Value=\"{Drive.Double} + 1\"/>" +
                 "<Insert Node=\"Drive\"><SimpleData Name=\"Later\" Value=\"21\"/></Insert>" +
                 "<Move Node=\"Drive.Old\" Target=\"Drive.Sub.Moved\"/>" +
                 "<Remove Node=\"Drive.Gone\"/>" +
@@ -47,6 +49,8 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
 
             var file = new FCTComponentDataFile(Path.Combine(folder.FullName, "Drive1.xml"));
             Assert.Equal("42", Value(file, "Drive.Double"));
+            Assert.Equal("21", Value(file, "Drive.Half"));
+            Assert.Equal("43", Value(file, "Drive.DisplayValue"));
             Assert.Equal("6", Value(file, "Drive.Limits.Max"));
             Assert.Equal("True", Value(file, "Drive.Slots.Slot1.On"));
             Assert.Equal("x", Value(file, "Drive.Sub.Moved"));
@@ -60,6 +64,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
             Assert.Equal("V1.1.0", file.PlugInCreateVersion.ToString());
             Assert.Equal("V1.1.0", file.PlugInSaveVersion.ToString());
             Assert.True(File.Exists(Path.Combine(folder.FullName, "Backup", "Test.xml")));
+
+            folder = WriteDataFile(DataFile.Replace("<SimpleData Name=\"PlugInSaveVersion\" Value=\"1.0.0\"/>", string.Empty));
+            Assert.True(Load(string.Empty).PerformConversion(Component, folder));
+            Assert.Null(new FCTComponentDataFile(Path.Combine(folder.FullName, "Drive1.xml")).PlugInSaveVersion);
         }
 
         [Fact]
@@ -92,6 +100,7 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
             Assert.Equal("9", new Formula("{Parent.Speed} + 4", "Drive", "X", file).Evaluate());
             Assert.Equal("a b", new Formula("ToString(a b)", file).Evaluate());
             Assert.Equal("127", new Formula("12.7;10", file).Evaluate());
+            Assert.Equal("230", new Formula("2.3;100", file).Evaluate());
             Assert.Equal("36632", new Formula("GetMountingKit(1001, 2001, 11, 1, false)", file).Evaluate());
             Assert.Equal("115348", new Formula("GetMountingKitConnectionShaft(1001, 2001, 11, 1, true)", file).Evaluate());
             Assert.Equal("6", new Formula("GetMountingKit(1001, 2001, 11, 2, false)", file).Evaluate());

@@ -85,6 +85,7 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
                 Assert.Equal(new[] { "V3.0" }, converter.GetSupportedTargetVersions("CMMP-AS", new Version("V2.1.3")).Select(v => v.ToString()));
                 Assert.Empty(converter.GetSupportedTargetVersions("CMMP-AS", new Version("V3.0.0")));
                 Assert.Empty(converter.GetSupportedTargetVersions("CMXR", new Version("V2.0.0")));
+                Assert.True(new Version("V2.1.") < new Version("V2.1.0"));
             }
         }
 

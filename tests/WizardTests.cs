@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Xunit;
 using Zallevia.Applications.FCTProjectConverterApp;
 using Zallevia.Applications.FCTProjectConverterApp.Dialogs;
+using Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems;
 using Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels;
 
 namespace Zallevia.Applications.FCTProjectConverter.Tests
@@ -91,6 +92,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
             Assert.Equal("Wizard", Find("labelProjectName").Text);
             Assert.Equal("created by jdoe on " + new DateTime(2015, 3, 27).ToShortDateString(), Find("labelCreation").Text);
             Assert.Equal(new[] { "Axis1", "Axis2" }, wizard.Controls.Find("labelComponentName", true).OrderBy(c => c.Parent.Top).Select(c => c.Text));
+            using (var item = new FCTComponentOriginal { ServiceProvider = panel.ServiceProvider, FCTProjectConverter = panel.ProjectConverter, FCTComponent = panel.ProjectConverter.Project.Components[0] })
+            {
+                Assert.Equal("V2.0.0", item.Controls.Find("labelPluginVersion", true)[0].Text);
+            }
         }
 
         [Fact]
@@ -185,6 +190,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Tests
             var link = failed.Controls.Find("linklabelShowErrorDetails", true)[0];
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
             Assert.Equal(new[] { "Classic controllers can't be converted." }, errors);
+
+            var summary = (FCTComponentConversionSummary)failed.Parent;
+            summary.FCTComponent = ((FCTComponentConversionSummary)items[0].Parent).FCTComponent;
+            Assert.False(failed.Visible);
         }
 
         [Fact]

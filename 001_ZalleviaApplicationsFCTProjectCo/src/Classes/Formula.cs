@@ -280,7 +280,9 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
             }
 
 
-            if (IsDouble(string.Format(CultureInfo.InvariantCulture, "{0}", value)))
+            // Tested in the invariant culture without thousands separators, so a "1,5" from
+            // ToString stays as it is under any locale.
+            if (double.TryParse(string.Format(CultureInfo.InvariantCulture, "{0}", value), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
             {
                 var str = string.Format(CultureInfo.InvariantCulture, "{0}", value);
                 // Round-trips through double so numbers are normalised, e.g. "2.50" becomes "2.5".
@@ -429,8 +431,9 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
                 return 0;
             }
             // The cast truncates toward zero, e.g. 12.7 * 10 = 127.0 gives 127, and 1.29 * 10
-            // gives 12.
-            var val = (long)(displayValue * factor);
+            // gives 12. The product is rounded to nine decimals first, so 2.3 * 100, which
+            // comes out as 229.99999999999997, gives 230.
+            var val = (long)Math.Round(displayValue * factor, 9);
 
             // The result is clamped to ±int.MaxValue, so -int.MaxValue - 1 is never returned.
             if (val > int.MaxValue)

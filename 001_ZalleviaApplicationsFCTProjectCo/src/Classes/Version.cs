@@ -109,12 +109,12 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
             // V1.2 sorts before V1.2.0.
             if(version.Patch == null)
             {
-                return -1;
+                return 1;
             }
                 
             if(this.Patch == null)
             {
-                return 1;
+                return -1;
             }
                 
             if(version.Patch > this.Patch)
@@ -165,7 +165,8 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
 
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            // Equals lets a missing patch match any patch, so the hash leaves the patch out.
+            return this.SimplifiedVersion.GetHashCode();
         }
 
         #endregion

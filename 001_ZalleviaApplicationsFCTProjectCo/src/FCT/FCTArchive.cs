@@ -77,7 +77,16 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 
 			if (xmlProjectFile != null)
 			{
-				newFCTArchive.Project = new FCTProject(xmlProjectFile);
+				try
+				{
+					newFCTArchive.Project = new FCTProject(xmlProjectFile);
+				}
+				catch (Exception)
+				{
+					// A project file that can't be read: cleanup the temp directory
+					newFCTArchive.Close();
+					throw new InvalidFCTArchiveException(fileName);
+				}
 			}
 			else
 			{

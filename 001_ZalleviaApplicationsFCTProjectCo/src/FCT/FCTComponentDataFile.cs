@@ -22,7 +22,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 			}
 			set
 			{
-				var pluginCreateNode = GetDataElement("PlugInCreateVersion");
+				var pluginCreateNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInCreateVersion");
                 if (pluginCreateNode != null && pluginCreateNode.Attributes != null)
 				{
                     pluginCreateNode.Attributes["Value"].InnerText =
@@ -35,7 +35,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
         {
             get
             {
-                var pluginCreateNode = GetDataElement("PlugInSaveVersion");
+                var pluginCreateNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
                 if (pluginCreateNode != null && pluginCreateNode.Attributes != null)
                 {
                     return new Version(String.Format(CultureInfo.InvariantCulture, "V{0}", pluginCreateNode.Attributes["Value"].InnerText));
@@ -47,7 +47,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
             }
             set
             {
-                var pluginCreateNode = GetDataElement("PlugInSaveVersion");
+                var pluginCreateNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
                 if (pluginCreateNode != null && pluginCreateNode.Attributes != null)
                 {
                     pluginCreateNode.Attributes["Value"].InnerText =
@@ -118,7 +118,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 		{
 			foreach (XmlNode childNode in rootNode.ChildNodes)
 			{
-				if (childNode.Attributes != null)
+				if (childNode.Attributes != null && childNode.Attributes["Name"] != null)
 				{
 					var nodeName = childNode.Attributes["Name"].InnerText;
 					if (nodeName == name)

@@ -96,9 +96,10 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 
             #endregion
 
-            // Save
+            // Save beside the file first, so a failing write leaves the project file as it was
+            fctProjectFile.Save(FileName + ".new");
             File.Delete(FileName);
-            fctProjectFile.Save(FileName);
+            File.Move(FileName + ".new", FileName);
 
             // Update site project data object structure
             ReadProjectFile(fctProjectFile);

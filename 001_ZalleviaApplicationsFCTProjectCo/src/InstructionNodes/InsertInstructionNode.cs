@@ -64,6 +64,12 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
         /// <param name="dataNode">Provides the new data node.</param>
         private static void InsertDataNode(FCTComponentDataFile fctDataFile, XmlNode rootNode, XmlNode dataNode)
         {
+            // Comments inside ComplexData and ArrayData are skipped like those of the instruction.
+            if (dataNode.NodeType != XmlNodeType.Element)
+            {
+                return;
+            }
+
             string dataName = dataNode.Attributes["Name"].InnerText;
             switch (dataNode.Name)
             {
@@ -137,18 +143,18 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                 case "ArrayData":
                     XmlNode arrayNode = fctDataFile.CreateArrayData(dataName);
                     rootNode.AppendChild(arrayNode);
-                    // With Count, the first child serves as a template repeated Count times, with
-                    // the index appended to its name, e.g. Name "Item" and Count 3 give Item0,
-                    // Item1 and Item2.
+                    // With Count, the first child element serves as a template repeated Count
+                    // times, with the index appended to its name, e.g. Name "Item" and Count 3
+                    // give Item0, Item1 and Item2.
                     if (dataNode.Attributes["Count"] != null)
                     {
                         int count = int.Parse(dataNode.Attributes["Count"].InnerText, CultureInfo.InvariantCulture);
                         for (int ii = 0; ii < count; ii++)
                         {
-                            string nodeName = string.Format(CultureInfo.InvariantCulture, "{0}{1}", dataNode.FirstChild.Attributes["Name"].InnerText, ii);
+                            string nodeName = string.Format(CultureInfo.InvariantCulture, "{0}{1}", dataNode.SelectSingleNode("*").Attributes["Name"].InnerText, ii);
                             XmlNode complexDataNode = fctDataFile.CreateComplexData(nodeName);
                             arrayNode.AppendChild(complexDataNode);
-                            foreach (XmlNode childDataNode in dataNode.FirstChild.ChildNodes)
+                            foreach (XmlNode childDataNode in dataNode.SelectSingleNode("*").ChildNodes)
                             {
                                 InsertDataNode(fctDataFile, complexDataNode, childDataNode);
                             }

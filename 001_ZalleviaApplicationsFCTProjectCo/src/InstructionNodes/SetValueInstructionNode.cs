@@ -63,12 +63,12 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
             }
             catch (DataElementNotFoundException)
             {
-                // Deferred formulas are keyed by the XML element name of the target, not its full
-                // path, so two deferred SetValues on elements with the same tag collide in the
-                // dictionary.
-                Converter.EvaluationExpressions.Add(rootNode.Name, formula);
-                // The raw expression is stored as the value until the deferred formula is
-                // evaluated.
+                // Deferred formulas are keyed by the full path of the target. Like a deferred
+                // insert, the target is taken out and created again under its parent with the
+                // solved value once the formula is evaluated.
+                Converter.EvaluationExpressions.Add(fctDataFile.GetRootNodeName(rootNode),
+                    new Formula(formula.Expression, fctDataFile.GetRootNodeName(rootNode.ParentNode), rootNode.Attributes["Name"].InnerText, fctDataFile));
+                rootNode.ParentNode.RemoveChild(rootNode);
                 return expressionText;
             }
         }       

@@ -21,6 +21,11 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
             {
                 this.components.Dispose();
             }
+            // The device thumbnail is made for this dialog alone.
+            if (disposing && (this.pictureBoxDevice.Image != null))
+            {
+                this.pictureBoxDevice.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

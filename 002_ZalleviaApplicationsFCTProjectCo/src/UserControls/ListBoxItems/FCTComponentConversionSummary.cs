@@ -77,10 +77,12 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
                         if (this.conversion.PreconditionErrors.Count == 0 && this.conversion.ConversionErrors.Count == 0)
                         {
                             this.panelConversionSuccessful.Visible = true;
+                            this.panelConversionFailed.Visible = false;
                         }
                         else
                         {
                             this.panelConversionFailed.Visible = true;
+                            this.panelConversionSuccessful.Visible = false;
                         }
                     }
                     else

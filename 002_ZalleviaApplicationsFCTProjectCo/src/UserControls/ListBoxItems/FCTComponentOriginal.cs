@@ -45,8 +45,11 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
             base.UpdateControls();
 
             // Shown as the raw text; unlike the conversion variant, it is not parsed into a
-            // Version.
-            labelPluginVersion.Text = FCTComponent.PluginVersion;
+            // Version. Without a component the placeholder stays, as in the base class.
+            if (FCTComponent != null)
+            {
+                labelPluginVersion.Text = FCTComponent.PluginVersion;
+            }
         }
 
         #endregion

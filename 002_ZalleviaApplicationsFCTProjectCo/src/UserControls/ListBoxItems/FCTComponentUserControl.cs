@@ -125,6 +125,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
                 labelComponentType.Text = FCTComponent.DeviceFamilyName;
 
                 Image temp;
+                Image oldImage = pictureBoxDevice.Image;
                 // Families without an entry fall back to the generic device picture below.
                 if (DeviceImages.TryGetValue(FCTComponent.DeviceFamilyName, out temp))
                 {
@@ -137,6 +138,12 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
                 {
                     temp = Resources.Zallevia_Device;
                     pictureBoxDevice.Image = temp.GetThumbnailImage(pictureBoxDevice.Width, pictureBoxDevice.Height, null, new System.IntPtr());
+                }
+
+                // The replaced thumbnail was made here and is used nowhere else.
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
                 }
             }
         }
