@@ -40,10 +40,10 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
             {
                 if (_binaryFile == string.Empty)
                 {
-                    var executingDirectory = System.Reflection.Assembly.GetExecutingAssembly();
+                    var executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                     // The table is expected next to the executing assembly; the path is cached
                     // after the first access.
-                    _binaryFile = executingDirectory.Location.Replace(executingDirectory.ManifestModule.Name, "") + "CMMP-AS.27.bin";
+                    _binaryFile = executingAssembly.Location.Replace(executingAssembly.ManifestModule.Name, "") + "CMMP-AS.27.bin";
                 }
 
                 return _binaryFile;

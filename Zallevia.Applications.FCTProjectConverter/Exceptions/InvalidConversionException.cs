@@ -72,26 +72,26 @@ namespace Zallevia.Applications.FCTProjectConverter.Exceptions
       /// <summary>
       /// Initializes an instance of the InvalidConversionException class.
       /// </summary>
-      /// <param name="reas">The reason of the failing conversion.</param>
-      /// <param name="dev">The device family that failed in the conversion.</param>
-      /// <param name="baseV">The base version of the conversion.</param>
-      /// <param name="targetV">The target version of the conversion.</param>
-      public InvalidConversionException(String reas, String dev, String baseV, String targetV)
+      /// <param name="reason">The reason of the failing conversion.</param>
+      /// <param name="deviceFamily">The device family that failed in the conversion.</param>
+      /// <param name="baseVersion">The base version of the conversion.</param>
+      /// <param name="targetVersion">The target version of the conversion.</param>
+      public InvalidConversionException(String reason, String deviceFamily, String baseVersion, String targetVersion)
          : base(String.Format(CultureInfo.InvariantCulture,
          "The conversion {0} -> {1} of device family {2} was terminated, because {3}!", 
-         baseV, targetV, dev, reas))
+         baseVersion, targetVersion, deviceFamily, reason))
       { 
          // The arguments go into the message in a different order than they are passed: base
-         // version, target version, device family, then reason. For example, reas "the family is
-         // unknown", dev "A", baseV "1.0" and targetV "2.0" give "The conversion 1.0 -> 2.0 of
-         // device family A was terminated, because the family is unknown!". Pass the reason as a
-         // clause that reads naturally after "because".
-         Reason = reas;
-         DeviceFamily = dev;
+         // version, target version, device family, then reason. For example, reason "the family is
+         // unknown", deviceFamily "A", baseVersion "1.0" and targetVersion "2.0" give "The
+         // conversion 1.0 -> 2.0 of device family A was terminated, because the family is
+         // unknown!". Pass the reason as a clause that reads naturally after "because".
+         Reason = reason;
+         DeviceFamily = deviceFamily;
          // Only this constructor sets these four properties. The other constructors leave all of
          // them null, so code that reads them must handle that.
-         BaseVersion = baseV;
-         TargetVersion = targetV;
+         BaseVersion = baseVersion;
+         TargetVersion = targetVersion;
       }
    }
 }

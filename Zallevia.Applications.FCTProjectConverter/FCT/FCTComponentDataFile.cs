@@ -35,10 +35,10 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
         {
             get
             {
-                var pluginCreateNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
-                if (pluginCreateNode != null && pluginCreateNode.Attributes != null)
+                var pluginSaveNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
+                if (pluginSaveNode != null && pluginSaveNode.Attributes != null)
                 {
-                    return new Version(String.Format(CultureInfo.InvariantCulture, "V{0}", pluginCreateNode.Attributes["Value"].InnerText));
+                    return new Version(String.Format(CultureInfo.InvariantCulture, "V{0}", pluginSaveNode.Attributes["Value"].InnerText));
                 }
                 else
                 {
@@ -47,10 +47,10 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
             }
             set
             {
-                var pluginCreateNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
-                if (pluginCreateNode != null && pluginCreateNode.Attributes != null)
+                var pluginSaveNode = GetChildNodeByName(XmlDocument.DocumentElement, "PlugInSaveVersion");
+                if (pluginSaveNode != null && pluginSaveNode.Attributes != null)
                 {
-                    pluginCreateNode.Attributes["Value"].InnerText =
+                    pluginSaveNode.Attributes["Value"].InnerText =
                         String.Format(CultureInfo.InvariantCulture, "{0}.{1}.0", value.Major, value.Minor);
                 }
             }

@@ -159,19 +159,19 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
         
         private  XmlElement CreateHistoryCommentNode(XmlElement rootElement)
         {
-            var commentNode = fctProjectFile.CreateAttribute("Changed");
-            commentNode.InnerText = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var changedNode = fctProjectFile.CreateAttribute("Changed");
+            changedNode.InnerText = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             
             var authorNode = fctProjectFile.CreateAttribute("Author");
             authorNode.InnerText = GetCurrentUser();
             
-            var aboutNode = fctProjectFile.CreateAttribute("Topic");
-            aboutNode.InnerText = "Converted by Zallevia FCT Project Converter";
+            var topicNode = fctProjectFile.CreateAttribute("Topic");
+            topicNode.InnerText = "Converted by Zallevia FCT Project Converter";
 
             var history = fctProjectFile.CreateElement("HISTORY", rootElement.NamespaceURI);
-            history.Attributes.Append(commentNode);
+            history.Attributes.Append(changedNode);
             history.Attributes.Append(authorNode);
-            history.Attributes.Append(aboutNode);
+            history.Attributes.Append(topicNode);
 
             return history;
         }

@@ -69,7 +69,7 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                     arrayNodeName.Append(".");
                     arrayNodeName.Append(itemName);
                     arrayNodeName.Append(ii);
-                    string arrayNodeNodeName = arrayNodeName.ToString();
+                    string itemNodeName = arrayNodeName.ToString();
 
                     // The child's Node path is relative to the item, e.g. array "A", item 1 and
                     // child Node "X" give "A.Item1.X"; an empty Node targets the item itself.
@@ -82,13 +82,13 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                     
                     // The clone keeps the shared instruction XML unchanged, so every iteration
                     // starts from the original relative paths.
-                    XmlNode temp = instructionNode.CloneNode(true);
-                    temp.Attributes["Node"].InnerText = arrayNodeName.ToString();
+                    XmlNode itemInstructionNode = instructionNode.CloneNode(true);
+                    itemInstructionNode.Attributes["Node"].InnerText = arrayNodeName.ToString();
                     switch (instructionNode.Name)
                     {
                         case "Insert":
                             {
-                                InsertInstructionNode insertNode = new InsertInstructionNode(temp);
+                                InsertInstructionNode insertNode = new InsertInstructionNode(itemInstructionNode);
                                 insertNode.Apply(fctDataFile);
                                 break;
                             }
@@ -100,35 +100,35 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                                 string moveTargetNode = instructionNode.Attributes["Target"].InnerText;
                                 if (!string.IsNullOrEmpty(moveTargetNode))
                                 {
-                                    temp.Attributes["Target"].InnerText = arrayNodeNodeName + "." + moveTargetNode;
+                                    itemInstructionNode.Attributes["Target"].InnerText = itemNodeName + "." + moveTargetNode;
                                 }
 
-                                MoveInstructionNode moveNode = new MoveInstructionNode(temp);
+                                MoveInstructionNode moveNode = new MoveInstructionNode(itemInstructionNode);
                                 moveNode.Apply(fctDataFile);
                                 break;
                             }
                         case "Remove":
                             {
-                                RemoveInstructionNode removeNode = new RemoveInstructionNode(temp);
+                                RemoveInstructionNode removeNode = new RemoveInstructionNode(itemInstructionNode);
                                 removeNode.Apply(fctDataFile);
                                 break;
                             }
                         case "Rename":
                             {
-                                RenameInstructionNode renameNode = new RenameInstructionNode(temp);
+                                RenameInstructionNode renameNode = new RenameInstructionNode(itemInstructionNode);
                                 renameNode.Apply(fctDataFile);
                                 break;
                             }
                         case "Map":
                             {
-                                MapInstructionNode mapNode = new MapInstructionNode(temp);
+                                MapInstructionNode mapNode = new MapInstructionNode(itemInstructionNode);
                                 mapNode.Apply(fctDataFile);
                                 break;
                             }
                         // Nested arrays repeat with the already expanded item path as their base.
                         case "Array":
                             {
-                                ArrayInstructionNode arrayNode = new ArrayInstructionNode(temp);
+                                ArrayInstructionNode arrayNode = new ArrayInstructionNode(itemInstructionNode);
                                 arrayNode.Apply(fctDataFile);
                                 break;
                             }
@@ -137,17 +137,17 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                                 string copySourceNode = instructionNode.Attributes["Source"].InnerText;
                                 if (!string.IsNullOrEmpty(copySourceNode))
                                 {
-                                    temp.Attributes["Source"].InnerText = arrayNodeNodeName + "." + copySourceNode;
+                                    itemInstructionNode.Attributes["Source"].InnerText = itemNodeName + "." + copySourceNode;
                                 }
 
-                                CopyValueInstructionNode copyValueNode = new CopyValueInstructionNode(temp);
+                                CopyValueInstructionNode copyValueNode = new CopyValueInstructionNode(itemInstructionNode);
                                 copyValueNode.Apply(fctDataFile);
                                 break;
                             }
 
                         case "SetValue":
                             {
-                                SetValueInstructionNode setValueNode = new SetValueInstructionNode(temp);
+                                SetValueInstructionNode setValueNode = new SetValueInstructionNode(itemInstructionNode);
                                 setValueNode.Apply(fctDataFile);
                                 break;
                             }

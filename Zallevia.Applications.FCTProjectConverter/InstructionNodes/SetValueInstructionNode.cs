@@ -54,11 +54,11 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
             Formula formula = null;
             try
             {
-                string conditionText = expressionText.Trim();
-                conditionText = conditionText.Replace(Environment.NewLine, string.Empty);
+                string formulaText = expressionText.Trim();
+                formulaText = formulaText.Replace(Environment.NewLine, string.Empty);
                 // An empty parent path is passed, so expressions resolve from the file root rather
                 // than relative to the target.
-                formula = new Formula(conditionText, string.Empty, rootNode.Name, fctDataFile);
+                formula = new Formula(formulaText, string.Empty, rootNode.Name, fctDataFile);
                 return formula.Evaluate();
             }
             catch (DataElementNotFoundException)

@@ -100,10 +100,10 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
             {
                 // Both the "-" entry and a cleared selection give null here, which removes the
                 // conversion.
-                var sel = (sender as ComboBox).SelectedItem as Version;
-                if (sel != null)
+                var selectedVersion = (sender as ComboBox).SelectedItem as Version;
+                if (selectedVersion != null)
                 {
-                    FCTProjectConverter.AddConversion(FCTComponent, sel);
+                    FCTProjectConverter.AddConversion(FCTComponent, selectedVersion);
                 }
                 else
                 {

@@ -124,20 +124,20 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
                 labelComponentName.Text = FCTComponent.Name;
                 labelComponentType.Text = FCTComponent.DeviceFamilyName;
 
-                Image temp;
+                Image deviceImage;
                 Image oldImage = pictureBoxDevice.Image;
                 // Families without an entry fall back to the generic device picture below.
-                if (DeviceImages.TryGetValue(FCTComponent.DeviceFamilyName, out temp))
+                if (DeviceImages.TryGetValue(FCTComponent.DeviceFamilyName, out deviceImage))
                 {
                     // The picture is scaled to the box size, 40 x 40 as laid out in the designer.
                     // The callback is null and the data pointer is zero, as GetThumbnailImage
                     // requires.
-                    pictureBoxDevice.Image = temp.GetThumbnailImage(pictureBoxDevice.Width, pictureBoxDevice.Height, null, new System.IntPtr());
+                    pictureBoxDevice.Image = deviceImage.GetThumbnailImage(pictureBoxDevice.Width, pictureBoxDevice.Height, null, new System.IntPtr());
                 }
                 else
                 {
-                    temp = Resources.Zallevia_Device;
-                    pictureBoxDevice.Image = temp.GetThumbnailImage(pictureBoxDevice.Width, pictureBoxDevice.Height, null, new System.IntPtr());
+                    deviceImage = Resources.Zallevia_Device;
+                    pictureBoxDevice.Image = deviceImage.GetThumbnailImage(pictureBoxDevice.Width, pictureBoxDevice.Height, null, new System.IntPtr());
                 }
 
                 // The replaced thumbnail was made here and is used nowhere else.
