@@ -75,14 +75,13 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
 
         public string Evaluate(Dictionary<string, Formula> dictFormulas)
         {
-            string[] expressions;
             object value;
 
             // set default value for numberValue
             var numberValue = string.Empty;
             // One part is a plain expression, two parts are "display;factor" to be inverted, and
             // three or more parts are evaluated as a whole.
-            expressions = Expression.Split(';');
+            var expressions = Expression.Split(';');
             if (expressions.Length == 1)
             {
                 // just an expression
@@ -112,14 +111,12 @@ namespace Zallevia.Applications.FCTProjectConverter.Classes
 
         public static string PrepareExpression(string expression)
         {
-            expression = BooleanParameterToLower(expression);
-            return expression;
+            return BooleanParameterToLower(expression);
         }
 
         public static string ReinforceExpression(string expression)
         {
-            expression = BooleanParameterToUpper(expression);
-            return expression;
+            return BooleanParameterToUpper(expression);
         }
 
         public static bool IsDouble(string value)

@@ -56,8 +56,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 			var newFCTArchive = new FCTArchive(fileName, tempDirectory);
 
 			// Extract main project file 
-			var extractRes = ZipFile.Extract(fileName, newFCTArchive.projectDirectory);
-			if (!extractRes)
+			if (!ZipFile.Extract(fileName, newFCTArchive.projectDirectory))
 			{
 				// Cleanup the temp directory
 				newFCTArchive.Close();
@@ -96,8 +95,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FCT
 			}
 
 		    // Component data
-		    bool itemExistence = File.Exists(Path.Combine(newFCTArchive.projectDirectory, "TheProject.zip"));
-		    if (itemExistence)
+		    if (File.Exists(Path.Combine(newFCTArchive.projectDirectory, "TheProject.zip")))
 		    {
 		        ZipFile.Extract(Path.Combine(newFCTArchive.projectDirectory, "TheProject.zip"), newFCTArchive.projectDirectory);
 		        File.Delete(Path.Combine(newFCTArchive.projectDirectory, "TheProject.zip"));

@@ -17,8 +17,7 @@ namespace Zallevia.Applications.FCTProjectConverter.FileOperationNodes
 
 		public void Apply(FCTComponentDataFile fctDataFile, FCTComponent component)
 		{
-			var checkCondition = CheckCondition(fctDataFile);
-			if (checkCondition)
+			if (CheckCondition(fctDataFile))
 			{
 				var componentFolder = Directory.GetParent(fctDataFile.DataFileName);	
 				ApplyFileOperation(component, componentFolder);

@@ -109,8 +109,7 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
                                     // expression can be resolved relative to the element being
                                     // inserted.
                                     formula = new Formula(expressionText, rootNodeName, dataName, fctDataFile);
-                                    string result = formula.Evaluate();
-                                    value = result;
+                                    value = formula.Evaluate();
                                 }
                                 catch (DataElementNotFoundException)
                                 {

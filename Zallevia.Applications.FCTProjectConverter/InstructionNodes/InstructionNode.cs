@@ -46,8 +46,7 @@ namespace Zallevia.Applications.FCTProjectConverter.InstructionNodes
             // the instruction.
             CheckFileSearchItems(fctDataFile);
 
-            bool apply = CheckCondition(fctDataFile);
-            if (apply)
+            if (CheckCondition(fctDataFile))
             {
                 ApplyInstruction(fctDataFile);
             }
