@@ -38,10 +38,10 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
         {
             base.SetupTranslations();
 
-            this.Text = ServiceProvider.TransTable.Translate("AboutDialog_Title");
-            this.labelAvailableConversions.TranslationKey = "AboutDialog_AvailableConversions";
-            this.conversion.Text = ServiceProvider.TransTable.Translate("AboutDialog_Conversion");
-            this.buttonOK.TranslationKey = "WizardDialog_OK";
+            this.Text = ServiceProvider.TransTable.Translate(TranslationKeys.AboutDialog.Title);
+            this.labelAvailableConversions.TranslationKey = TranslationKeys.AboutDialog.AvailableConversions;
+            this.conversion.Text = ServiceProvider.TransTable.Translate(TranslationKeys.AboutDialog.Conversion);
+            this.buttonOK.TranslationKey = TranslationKeys.WizardDialog.OK;
         }
 
         #endregion

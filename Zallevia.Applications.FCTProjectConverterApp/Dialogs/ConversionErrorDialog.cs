@@ -80,7 +80,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
                 {
                     // Precondition rows carry a fixed translated node-type label, and the stored
                     // message is treated as a translation key.
-                    string firstCol = ServiceProvider.TransTable.Translate("Preconditions_NodeType");
+                    string firstCol = ServiceProvider.TransTable.Translate(TranslationKeys.Preconditions.NodeType);
                     string secondCol = ServiceProvider.TransTable.Translate(error.Value);
 
                     ListViewItem item = new ListViewItem(new string[] { firstCol, secondCol });
@@ -134,13 +134,13 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
         {
             base.InitSP();
 
-            this.buttonCancel.TranslationKey = "ConversionErrorDialog_Close";
+            this.buttonCancel.TranslationKey = TranslationKeys.ConversionErrorDialog.Close;
             // Assigned before the SetToolTip calls, which pass translation keys rather than
             // display text.
             this.toolTipProvider.ServiceProvider = ServiceProvider;
 
-            this.toolTipProvider.SetToolTip(this.labelComponentName, "FCTComponentUserControls_Tooltip_ComponentName");
-            this.toolTipProvider.SetToolTip(this.labelDeviceFamilieName, "FCTComponentUserControls_Tooltip_ComponentDeviceFamily");
+            this.toolTipProvider.SetToolTip(this.labelComponentName, TranslationKeys.FCTComponentUserControls.Tooltip.ComponentName);
+            this.toolTipProvider.SetToolTip(this.labelDeviceFamilieName, TranslationKeys.FCTComponentUserControls.Tooltip.ComponentDeviceFamily);
         }
 
         private void UpdateTranslatedTexts()
@@ -149,11 +149,11 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
             // in place.
             if (ServiceProvider != null)
             {
-                this.Text = ServiceProvider.TransTable["ConversionErrorDialog_Title"].TranslatedMsg;
+                this.Text = ServiceProvider.TransTable[TranslationKeys.ConversionErrorDialog.Title].TranslatedMsg;
                 // Index 0 is the nodeType column and index 1 is errorMessage, in the order the
                 // designer adds them.
-                this.listViewErrors.Columns[0].Text = ServiceProvider.TransTable["ConversionErrorDialog_NodeType"].TranslatedMsg;
-                this.listViewErrors.Columns[1].Text = ServiceProvider.TransTable["ConversionErrorDialog_ErrorMessage"].TranslatedMsg;
+                this.listViewErrors.Columns[0].Text = ServiceProvider.TransTable[TranslationKeys.ConversionErrorDialog.NodeType].TranslatedMsg;
+                this.listViewErrors.Columns[1].Text = ServiceProvider.TransTable[TranslationKeys.ConversionErrorDialog.ErrorMessage].TranslatedMsg;
             }
         }
         #endregion

@@ -98,20 +98,20 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
             }
             this.comboBoxLanguage.SelectedItem = ServiceProvider.TransTable.CurrentLanguageName;
             ServiceProvider.TransTable.LanguageChanged += TransTable_LanguageChanged;
-            this.Text = ServiceProvider.TransTable.Translate("WizardDialog_Title");
+            this.Text = ServiceProvider.TransTable.Translate(TranslationKeys.WizardDialog.Title);
         }
 
         protected override void SetupTranslations()
         {
             base.SetupTranslations();
 
-            this.labelLanguage.TranslationKey = "WizardDialog_Language";
-            this.buttonHelp.TranslationKey = "WizardDialog_Help";
-            this.buttonAbout.TranslationKey = "WizardDialog_About";
-            this.buttonBack.TranslationKey = "WizardDialog_Back";
-            this.buttonNext.TranslationKey = "WizardDialog_Next";
-            this.buttonFinish.TranslationKey = "WizardDialog_Finish";
-            this.buttonCancel.TranslationKey = "WizardDialog_Cancel";
+            this.labelLanguage.TranslationKey = TranslationKeys.WizardDialog.Language;
+            this.buttonHelp.TranslationKey = TranslationKeys.WizardDialog.Help;
+            this.buttonAbout.TranslationKey = TranslationKeys.WizardDialog.About;
+            this.buttonBack.TranslationKey = TranslationKeys.WizardDialog.Back;
+            this.buttonNext.TranslationKey = TranslationKeys.WizardDialog.Next;
+            this.buttonFinish.TranslationKey = TranslationKeys.WizardDialog.Finish;
+            this.buttonCancel.TranslationKey = TranslationKeys.WizardDialog.Cancel;
         }
 
         protected override void SetupToolTips()
@@ -119,7 +119,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
             base.SetupToolTips();
 
             this.toolTipProvider.ServiceProvider = ServiceProvider;
-            this.toolTipProvider.SetToolTip(this.comboBoxLanguage, "WizardDialog_Tooltip_Language");
+            this.toolTipProvider.SetToolTip(this.comboBoxLanguage, TranslationKeys.WizardDialog.Tooltip.Language);
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
 
         private void TransTable_LanguageChanged(object sender, EventArgs e)
         {
-            this.Text = ServiceProvider.TransTable.Translate("WizardDialog_Title");
+            this.Text = ServiceProvider.TransTable.Translate(TranslationKeys.WizardDialog.Title);
             this.comboBoxLanguage.SelectedItem = ServiceProvider.TransTable.CurrentLanguageName;
         }
 
@@ -220,7 +220,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Dialogs
             }
             catch (Exception)
             {
-                MessageBox.Show(this, ServiceProvider, "WizardDialog_ShowHelpFailedMsgbox_Message", "WizardDialog_ShowHelpFailedMsgbox_Caption",
+                MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardDialog.ShowHelpFailedMsgbox.Message, TranslationKeys.WizardDialog.ShowHelpFailedMsgbox.Caption,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

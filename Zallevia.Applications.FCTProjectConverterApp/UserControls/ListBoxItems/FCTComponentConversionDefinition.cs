@@ -44,8 +44,8 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
         {
             base.SetupToolTips();
 
-            TooltipProvider.SetToolTip(this.labelPluginVersion, "FCTComponentUserControls_Tooltip_BaseVersion");
-            TooltipProvider.SetToolTip(this.comboBoxTargetVersion, "FCTComponentUserControls_Tooltip_DefineTargetVersion");
+            TooltipProvider.SetToolTip(this.labelPluginVersion, TranslationKeys.FCTComponentUserControls.Tooltip.BaseVersion);
+            TooltipProvider.SetToolTip(this.comboBoxTargetVersion, TranslationKeys.FCTComponentUserControls.Tooltip.DefineTargetVersion);
         }
         
         /// <inheritdoc />

@@ -41,16 +41,16 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
         {
             base.SetupTranslations();
 
-            labelConversionSuccessful.TranslationKey = "FCTComponentUserControls_ConversionSummary_ConversionSuccessful";
-            labelConversionFailed.TranslationKey = "FCTComponentUserControls_ConversionSummary_ConversionFailed";
-            linklabelShowErrorDetails.TranslationKey = "FCTComponentUserControls_ConversionSummary_ShowErrorDetails";
+            labelConversionSuccessful.TranslationKey = TranslationKeys.FCTComponentUserControls.ConversionSummary.ConversionSuccessful;
+            labelConversionFailed.TranslationKey = TranslationKeys.FCTComponentUserControls.ConversionSummary.ConversionFailed;
+            linklabelShowErrorDetails.TranslationKey = TranslationKeys.FCTComponentUserControls.ConversionSummary.ShowErrorDetails;
         }
 
         protected override void SetupToolTips()
         {
             base.SetupToolTips();
 
-            TooltipProvider.SetToolTip(labelPluginVersion, "FCTComponentUserControls_Tooltip_TargetVersion");
+            TooltipProvider.SetToolTip(labelPluginVersion, TranslationKeys.FCTComponentUserControls.Tooltip.TargetVersion);
         }
 
         /// <summary>

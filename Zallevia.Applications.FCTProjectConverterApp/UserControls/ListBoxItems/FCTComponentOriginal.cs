@@ -27,7 +27,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
         {
             base.SetupTranslations();
 
-            labelCreatedWith.TranslationKey = "FCTComponentUserControls_Original_CreatedWithPluginVersion";
+            labelCreatedWith.TranslationKey = TranslationKeys.FCTComponentUserControls.Original.CreatedWithPluginVersion;
         }
 
         /// <inheritdoc />
@@ -35,7 +35,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
         {
             base.SetupToolTips();
 
-            TooltipProvider.SetToolTip(this.labelPluginVersion, "FCTComponentUserControls_Tooltip_BaseVersion");
+            TooltipProvider.SetToolTip(this.labelPluginVersion, TranslationKeys.FCTComponentUserControls.Tooltip.BaseVersion);
         }
 
         /// <inheritdoc />

@@ -67,8 +67,8 @@ namespace Zallevia.Applications.FCTProjectConverterApp.UserControls.ListBoxItems
         {
             base.SetupToolTips();
 
-            TooltipProvider.SetToolTip(this.labelComponentName, "FCTComponentUserControls_Tooltip_ComponentName");
-            TooltipProvider.SetToolTip(this.labelComponentType, "FCTComponentUserControls_Tooltip_ComponentDeviceFamily");
+            TooltipProvider.SetToolTip(this.labelComponentName, TranslationKeys.FCTComponentUserControls.Tooltip.ComponentName);
+            TooltipProvider.SetToolTip(this.labelComponentType, TranslationKeys.FCTComponentUserControls.Tooltip.ComponentDeviceFamily);
         }
 
         #endregion

@@ -30,9 +30,9 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     protected override void SetupTranslations() {
       base.SetupTranslations();
       // Set Translationkeys
-      labelComponents.TranslationKey = "WizardStep_Components";
-      labelSaveAs.TranslationKey = "WizardSteps_ConversionSummary_SaveAs";
-      buttonBrowse.TranslationKey = "WizardSteps_ConversionSummary_Browse";
+      labelComponents.TranslationKey = TranslationKeys.WizardStep.Components;
+      labelSaveAs.TranslationKey = TranslationKeys.WizardSteps.ConversionSummary.SaveAs;
+      buttonBrowse.TranslationKey = TranslationKeys.WizardSteps.ConversionSummary.Browse;
     }
     #endregion
 
@@ -74,7 +74,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// <returns> <c>true</c>, if the archive was saved. </returns>
     private bool SaveArchive() {
       if (ProjectConverter.HasErrors &&
-          MessageBox.Show(this, ServiceProvider, "WizardSteps_ConversionSummary_HasErrorsMsgBox_Message", "WizardSteps_ConversionSummary_HasErrorsMsgBox_Caption",
+          MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardSteps.ConversionSummary.HasErrorsMsgBox.Message, TranslationKeys.WizardSteps.ConversionSummary.HasErrorsMsgBox.Caption,
                           MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
         return false;
       }
@@ -82,10 +82,10 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
         ProjectConverter.SaveArchive(textBoxSaveAs.Text);
         return true;
       } catch (Exception ex) when (ex is SecurityException || ex is UnauthorizedAccessException) {
-        MessageBox.Show(this, ServiceProvider, "WizardSteps_ConversionSummary_SecurityExceptionMsgBox_Message", "WizardSteps_ConversionSummary_SecurityExceptionMsgBox_Caption",
+        MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardSteps.ConversionSummary.SecurityExceptionMsgBox.Message, TranslationKeys.WizardSteps.ConversionSummary.SecurityExceptionMsgBox.Caption,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
       } catch (Exception) {
-        MessageBox.Show(this, ServiceProvider, "WizardSteps_ConversionSummary_GeneralExceptionMsgBox_Message", "WizardSteps_ConversionSummary_GeneralExceptionMsgBox_Caption",
+        MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardSteps.ConversionSummary.GeneralExceptionMsgBox.Message, TranslationKeys.WizardSteps.ConversionSummary.GeneralExceptionMsgBox.Caption,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
       return false;
@@ -99,8 +99,8 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// <param name="e"> Arguments of the event. </param>
     private void buttonBrowse_Click(object sender, EventArgs e) {
       using (SaveFileDialog saveFileDialog = new SaveFileDialog()) {
-        saveFileDialog.Filter = ServiceProvider.TransTable.Translate("WizardSteps_ConversionSummary_SaveArchiveFileDialog_Filter");
-        saveFileDialog.Title = ServiceProvider.TransTable.Translate("WizardSteps_ConversionSummary_SaveArchiveFileDialog_Title");
+        saveFileDialog.Filter = ServiceProvider.TransTable.Translate(TranslationKeys.WizardSteps.ConversionSummary.SaveArchiveFileDialog.Filter);
+        saveFileDialog.Title = ServiceProvider.TransTable.Translate(TranslationKeys.WizardSteps.ConversionSummary.SaveArchiveFileDialog.Title);
         saveFileDialog.FileName = textBoxSaveAs.Text;
         if (saveFileDialog.ShowDialog(this) == DialogResult.OK) {
           textBoxSaveAs.Text = saveFileDialog.FileName;

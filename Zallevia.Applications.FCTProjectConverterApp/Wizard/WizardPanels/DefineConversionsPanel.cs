@@ -55,7 +55,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     protected override void SetupTranslations() {
       base.SetupTranslations();
       // Set Translationkeys
-      labelComponents.TranslationKey = "WizardStep_Components";
+      labelComponents.TranslationKey = TranslationKeys.WizardStep.Components;
     }
 
     /// <summary>
@@ -63,9 +63,9 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// </summary>
     protected override void SetupToolTips() {
       base.SetupToolTips();
-      TooltipProvider.SetToolTip(labelProjectName, "WizardStep_Tooltip_ProjectName");
-      TooltipProvider.SetToolTip(labelCreation, "WizardStep_Tooltip_AutorCreationDate");
-      TooltipProvider.SetToolTip(labelVersion, "WizardStep_Tooltip_ProjectVersion");
+      TooltipProvider.SetToolTip(labelProjectName, TranslationKeys.WizardStep.Tooltip.ProjectName);
+      TooltipProvider.SetToolTip(labelCreation, TranslationKeys.WizardStep.Tooltip.AutorCreationDate);
+      TooltipProvider.SetToolTip(labelVersion, TranslationKeys.WizardStep.Tooltip.ProjectVersion);
     }
     #endregion
 
@@ -93,14 +93,14 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
       DialogResult openWarningDialogueResult = DialogResult.None;
       if (leavingArgs.StepDirection == StepDirections.Cancel) {
         // Show a MessageBox for back or abort.
-        openWarningDialogueResult = MessageBox.Show(this, ServiceProvider, "WizardDialog_AbortMsgBox_Message", "WizardDialog_AbortMsgBox_Caption",
+        openWarningDialogueResult = MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardDialog.AbortMsgBox.Message, TranslationKeys.WizardDialog.AbortMsgBox.Caption,
                                          MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
       } 
       else if (leavingArgs.StepDirection == StepDirections.Backward) { // Only if the next button is enabled.  
         // A backward step asks for confirmation only when Next is enabled, which the handler sets
         // from HasConversions.
         if (NextEnabled) {
-          openWarningDialogueResult = MessageBox.Show(this, ServiceProvider, "WizardDialog_BackMsgBox_Message", "WizardDialog_BackMsgBox_Caption",
+          openWarningDialogueResult = MessageBox.Show(this, ServiceProvider, TranslationKeys.WizardDialog.BackMsgBox.Message, TranslationKeys.WizardDialog.BackMsgBox.Caption,
                                    MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
         }
       }
@@ -171,7 +171,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// </summary>
     private void UpdateCreationText() {
       // Generate text
-      string creationText = ServiceProvider.TransTable[@"WizardStep_Creation"].TranslatedMsg;
+      string creationText = ServiceProvider.TransTable[TranslationKeys.WizardStep.Creation].TranslatedMsg;
       // Placeholder {0} receives the author and {1} the short date. The date uses the current
       // culture, while the invariant culture applies only to the template itself.
       labelCreation.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, creationText, ProjectConverter.Project.Author, ProjectConverter.Project.CreationDate.ToShortDateString());

@@ -50,8 +50,8 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     protected override void SetupTranslations() {
       base.SetupTranslations();
       // Set Translationkeys
-      labelComponents.TranslationKey = "WizardStep_Components";
-      buttonPerform.TranslationKey = "WizardSteps_PerformConversions_Perform";
+      labelComponents.TranslationKey = TranslationKeys.WizardStep.Components;
+      buttonPerform.TranslationKey = TranslationKeys.WizardSteps.PerformConversions.Perform;
     }
     #endregion
 

@@ -48,11 +48,11 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     protected override void SetupTranslations() {
       base.SetupTranslations();
       // Set Translationkeys
-      labelHint.TranslationKey = "WizardSteps_SelectArchive_OpenArchiveHint";
-      labelFirstBrowse.TranslationKey = "WizardSteps_SelectArchive_FirstBrowse";
-      labelArchiveFile.TranslationKey = "WizardSteps_SelectArchive_ArchiveFile";
-      buttonBrowse.TranslationKey = "WizardSteps_SelectArchive_Browse";
-      labelComponents.TranslationKey = "WizardStep_Components";
+      labelHint.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.OpenArchiveHint;
+      labelFirstBrowse.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.FirstBrowse;
+      labelArchiveFile.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.ArchiveFile;
+      buttonBrowse.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.Browse;
+      labelComponents.TranslationKey = TranslationKeys.WizardStep.Components;
     }
 
     /// <summary>
@@ -60,9 +60,9 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// </summary>
     protected override void SetupToolTips() {
       base.SetupToolTips();
-      TooltipProvider.SetToolTip(labelProjectName, "WizardStep_Tooltip_ProjectName");
-      TooltipProvider.SetToolTip(labelCreation, "WizardStep_Tooltip_AutorCreationDate");
-      TooltipProvider.SetToolTip(labelVersion, "WizardStep_Tooltip_ProjectVersion");
+      TooltipProvider.SetToolTip(labelProjectName, TranslationKeys.WizardStep.Tooltip.ProjectName);
+      TooltipProvider.SetToolTip(labelCreation, TranslationKeys.WizardStep.Tooltip.AutorCreationDate);
+      TooltipProvider.SetToolTip(labelVersion, TranslationKeys.WizardStep.Tooltip.ProjectVersion);
     }
     #endregion
 
@@ -77,10 +77,10 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
       textBoxArchiveFile.Text = fileName;
       try {
         ProjectConverter.OpenArchive(fileName);
-        labelHint.TranslationKey = "WizardSteps_SelectArchive_OpenArchiveHint";
+        labelHint.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.OpenArchiveHint;
         UpdateProjectInfo();
       } catch (InvalidFCTArchiveException) {
-        labelHint.TranslationKey = "WizardSteps_SelectArchive_NotAFCTArchive";
+        labelHint.TranslationKey = TranslationKeys.WizardSteps.SelectArchive.NotAFCTArchive;
       }
       bool opened = ProjectConverter.Project != null;
       labelProjectName.Visible = labelVersion.Visible = labelCreation.Visible = opened;
@@ -96,8 +96,8 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// <param name="e"> Arguments of the event. </param>
     private void buttonBrowse_Click(object sender, EventArgs e) {
       using (OpenFileDialog openFileDialog = new OpenFileDialog()) {
-        openFileDialog.Filter = ServiceProvider.TransTable.Translate("WizardSteps_SelectArchive_OpenArchiveFileDialog_Filter");
-        openFileDialog.Title = ServiceProvider.TransTable.Translate("WizardSteps_SelectArchive_OpenArchiveFileDialog_Title");
+        openFileDialog.Filter = ServiceProvider.TransTable.Translate(TranslationKeys.WizardSteps.SelectArchive.OpenArchiveFileDialog.Filter);
+        openFileDialog.Title = ServiceProvider.TransTable.Translate(TranslationKeys.WizardSteps.SelectArchive.OpenArchiveFileDialog.Title);
         if (openFileDialog.ShowDialog(this) == DialogResult.OK) {
           OpenArchive(openFileDialog.FileName);
         }
@@ -135,7 +135,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardPanels {
     /// Update the label according to the Culture.
     /// </summary>
     private void UpdateCreationText() {
-      string creationText = ServiceProvider.TransTable[@"WizardStep_Creation"].TranslatedMsg;
+      string creationText = ServiceProvider.TransTable[TranslationKeys.WizardStep.Creation].TranslatedMsg;
       labelCreation.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, creationText, ProjectConverter.Project.Author, ProjectConverter.Project.CreationDate.ToShortDateString());
     }
     #endregion

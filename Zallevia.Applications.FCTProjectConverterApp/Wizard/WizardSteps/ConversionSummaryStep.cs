@@ -12,7 +12,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardSteps
         public ConversionSummaryStep(IEditorServiceProvider serviceProvider, FCTProjectConverter.ProjectConverter projectConverter)
         {
             // The title is a translation key, so it follows the language chosen at startup.
-            TitleTranslationKey = "WizardSteps_ConversionSummary_Title";
+            TitleTranslationKey = TranslationKeys.WizardSteps.ConversionSummary.Title;
 
             // The panel gets the shared converter to show the results of the conversions that were
             // run.

@@ -10,7 +10,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardSteps
         /// </summary>
         public DefineConversionsStep(IEditorServiceProvider serviceProvider, FCTProjectConverter.ProjectConverter projectConverter)
         {
-            TitleTranslationKey = "WizardSteps_DefineConversions_Title";
+            TitleTranslationKey = TranslationKeys.WizardSteps.DefineConversions.Title;
 
             // The later steps read these choices from the same converter instance.
             var defineConversionsControl = new DefineConversionsPanel();

@@ -10,7 +10,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardSteps
         /// </summary>
         public PerformConversionsStep(IEditorServiceProvider serviceProvider, FCTProjectConverter.ProjectConverter projectConverter)
         {
-            TitleTranslationKey = "WizardSteps_PerformConversions_Title";
+            TitleTranslationKey = TranslationKeys.WizardSteps.PerformConversions.Title;
 
             // Results stay in the converter, so the summary page can show them afterwards.
             var performConversionsControl = new PerformConversionsPanel();

@@ -10,7 +10,7 @@ namespace Zallevia.Applications.FCTProjectConverterApp.Wizard.WizardSteps
         /// </summary>
         public SelectArchiveStep(IEditorServiceProvider serviceProvider, FCTProjectConverter.ProjectConverter projectConverter)
         {
-            TitleTranslationKey = "WizardSteps_SelectArchive_Title";
+            TitleTranslationKey = TranslationKeys.WizardSteps.SelectArchive.Title;
 
             // The archive picked here is stored in the shared converter for the later steps.
             var selectArchiveControl = new SelectArchivePanel();
